@@ -72,8 +72,8 @@ public class TimeTrial : MonoBehaviour
             Admob.Instance().removeNativeBanner("gamePlay");
             // Every ad branch clears adBool, so this block, which adds coins to TotalMoney, runs
             // only once even though Timer stays at or below zero on later frames. When "rads" is 1
-            // it never runs.
-            if (adBool && PlayerPrefs.GetInt("rads") != 1)
+            // only the interstitial is skipped, and that branch clears adBool too.
+            if (adBool)
             {
                 player.GetComponent<PlayerControls>().enabled = false;
                 gameOverPanel.SetActive(true);
@@ -114,7 +114,11 @@ public class TimeTrial : MonoBehaviour
 
                 Admob.Instance().showNativeBannerRelative(new AdSize(330, 280), AdPosition.TOP_RIGHT, 0, "YOUR_ADMOB_NATIVE_AD_UNIT_ID", "fail");
 
-                if (HZInterstitialAd.IsAvailable())
+                if (PlayerPrefs.GetInt("rads") == 1)
+                {
+                    adBool = false;
+                }
+                else if (HZInterstitialAd.IsAvailable())
                 {
                     HZInterstitialAd.Show();
                     // Fetch again after showing so the next call has an interstitial ready.
