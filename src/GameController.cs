@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameController : MonoBehaviour {
+	// The distance driven, in km.
+	public static float distance;
+}

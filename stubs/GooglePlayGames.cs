@@ -1,0 +1,6 @@
+// Stand-in for the Google Play Games sign-in SDK (GooglePlayGames), which is not rebuilt: DemoManager only
+// names its namespace.
+namespace GooglePlayGames
+{
+	public class PlayGamesPlatform { }
+}
