@@ -20,7 +20,7 @@ using UnityEngine.UI;
 public static class Engine
 {
 	public static readonly string[] Scenes = { "DemoManager", "FreeRideGui", "TimeTrial", "inAppHandler" };
-	const string Usage = "usage: scene DemoManager|FreeRideGui|TimeTrial|inAppHandler | frames N [SECONDS] | click METHOD [NUMBER] | set CLASS.FIELD VALUE";
+	static readonly string Usage = "usage: scene " + string.Join("|", Scenes) + " | frames N [SECONDS] | click METHOD [NUMBER] | set CLASS.FIELD VALUE";
 	static readonly Assembly game = typeof(DemoManager).Assembly;
 
 	// Builds the scene as its Unity scene holds it, from blank placeholders, and calls the script's Start.
