@@ -56,8 +56,8 @@ public class DemoManager : MonoBehaviour {
 		amounHandlerImg.SetActive (false);
 		ColorsPanel.SetActive (true);
 
-		// "carSelection" is the name Select passes to removeNativeBanner, and both must stay the
-		// same.
+		// "carSelection" is the name Select and Back pass to removeNativeBanner, and all must stay
+		// the same.
 		admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize (320, 80), admob.AdPosition.BOTTOM_CENTER, 0, "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX","carSelection");
 	}
 
@@ -903,6 +903,7 @@ public class DemoManager : MonoBehaviour {
 	public void Back()
 	{
 		Application.LoadLevel ("MainMenu");
+		admob.Admob.Instance().removeNativeBanner("carSelection");
 	}
 
 

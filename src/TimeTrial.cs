@@ -60,7 +60,7 @@ public class TimeTrial : MonoBehaviour
 
 
 
-        Timer -= Time.deltaTime;
+        Timer = Mathf.Max(Timer - Time.deltaTime, 0f);
 
         int secondsLeft = (int)Timer;
         timerText.text = secondsLeft.ToString();

@@ -156,6 +156,7 @@ namespace UnityEngine
 	{
 		// Math.Round sends halves to the even neighbour, as Unity does.
 		public static int RoundToInt(float f) => (int)Math.Round(f);
+		public static float Max(float a, float b) => Math.Max(a, b);
 	}
 
 	// Kept in memory for the run.
