@@ -92,7 +92,7 @@ public class TimeTrial : MonoBehaviour
                 
 
                 // RoundToInt sends halves to the even neighbour, so 72.5 becomes 72.
-                totalAmountCounter = Mathf.RoundToInt((ScoreAmount) + (DistanceAmount) + (CloseOverTakeAmount));
+                totalAmountCounter = Mathf.RoundToInt(ScoreAmount + DistanceAmount + CloseOverTakeAmount);
 
 
 
